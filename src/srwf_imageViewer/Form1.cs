@@ -40,14 +40,14 @@ namespace srwf_imageViewer
         }
 
         /// <summary>
-        /// Reads a big-endian 16-bit colour at a and a+1. Bits 0-4 give red, 5-9 green and 10 up
+        /// Reads a big-endian 16-bit colour at a and a+1. Bits 0-4 give red, 5-9 green and 10-14
         /// blue, each shifted left 3 to reach the 0-255 scale. For example 0x001F gives red 248,
         /// green 0, blue 0.
         /// </summary>
         Color return16Color(byte[] image, int a)
         {
             int bbb = (image[a] << 8) + image[a + 1];
-            Color c = Color.FromArgb(255, (bbb % 32) << 3, ((bbb >> 5) % 32) << 3, (bbb >> 10) << 3);
+            Color c = Color.FromArgb(255, (bbb % 32) << 3, ((bbb >> 5) % 32) << 3, ((bbb >> 10) % 32) << 3);
             return c;
         }
 
@@ -504,11 +504,11 @@ namespace srwf_imageViewer
                                 // Files are named as the archive name, then the 3-digit entry, "_"
                                 // and the 2-digit sub-image, for example "FOO007_02.bmp". Existing
                                 // files are overwritten.
-                                File.WriteAllBytes(folderBrowserDialog1.SelectedPath + "\\" + openfile + o.ToString("D3") + "_" + iy.ToString("D2") + ".bmp", util.save16bmp(w, h, image, ofc, cc));
+                                File.WriteAllBytes(Path.Combine(folderBrowserDialog1.SelectedPath, openfile + o.ToString("D3") + "_" + iy.ToString("D2") + ".bmp"), util.save16bmp(w, h, image, ofc, cc));
                             }
                             else
                             {
-                                File.WriteAllBytes(folderBrowserDialog1.SelectedPath + "\\" + openfile + o.ToString("D3") + "_" + iy.ToString("D2") + ".bmp", util.save256bmp(w, h, image, ofc, cc));
+                                File.WriteAllBytes(Path.Combine(folderBrowserDialog1.SelectedPath, openfile + o.ToString("D3") + "_" + iy.ToString("D2") + ".bmp"), util.save256bmp(w, h, image, ofc, cc));
                             }
                         }
                     }
@@ -655,7 +655,7 @@ namespace srwf_imageViewer
                                 }
                             }
                             FF += "_" + iy.ToString("D2");
-                            bo.Save(folderBrowserDialog1.SelectedPath + "\\" + openfile + FF + ".png", ImageFormat.Png);
+                            bo.Save(Path.Combine(folderBrowserDialog1.SelectedPath, openfile + FF + ".png"), ImageFormat.Png);
                         }
                     }
                 }
@@ -1153,6 +1153,8 @@ namespace srwf_imageViewer
             int length = unkoko[ko].Length;
             int small = comboBox3.SelectedIndex;
             int length2 = testt[small].Length;
+            // changemain below then decodes and shows what is now in place.
+            index = -1;
             if (length < length2)
             {
                 DialogResult dr = MessageBox.Show("ファイルサイズが上書き元より" + (length2 - length) + "byte多いです。\n上書きしてよろしいですか？", "確認",
@@ -1179,10 +1181,10 @@ namespace srwf_imageViewer
                 if (!withoff.Checked)
                 {
                     // Without "with offset", a smaller entry is padded with zeros to the old
-                    // length less 2 bytes.
+                    // length.
                     List<byte> lis = new List<byte>();
                     lis.AddRange(testt[comboBox3.SelectedIndex]);
-                    lis.AddRange(new byte[length - length2 - 2]);
+                    lis.AddRange(new byte[length - length2]);
                     unkoko[comboBox1.SelectedIndex] = lis.ToArray();
                     changemain(comboBox1.SelectedIndex, comboBox2.SelectedIndex);
                     return;
