@@ -34,16 +34,6 @@ namespace srwf_imageViewer
             openFileDialog1.ShowDialog(this);
         }
 
-        int readInt(byte[] b, int a, int length)
-        {
-            int v = 0;
-            for (int i = length - 1; i >= 0; i--)
-            {
-                v = (v << 8) + b[a + i];
-            }
-            return v;
-        }
-
         /// <summary>
         /// The BMP must be indexed, bottom-up, 4 bits per pixel for 0x70 or 8 bits otherwise, as
         /// wide as the sub-image rounded up to a multiple of 8 and as high. Its pixel indices
@@ -60,18 +50,18 @@ namespace srwf_imageViewer
             }
             int bpp = header[0] == 0x70 ? 4 : 8;
             byte[] bmp = File.ReadAllBytes(openFileDialog1.FileName);
-            if (bmp.Length < 54 || bmp[0] != 'B' || bmp[1] != 'M' || readInt(bmp, 28, 2) != bpp || readInt(bmp, 30, 4) != 0)
+            if (bmp.Length < 54 || bmp[0] != 'B' || bmp[1] != 'M' || BitConverter.ToInt16(bmp, 28) != bpp || BitConverter.ToInt32(bmp, 30) != 0)
             {
                 MessageBox.Show(bpp + "bitの無圧縮BMPファイルではありません。");
                 return;
             }
-            if (readInt(bmp, 18, 4) != w || readInt(bmp, 22, 4) != h)
+            if (BitConverter.ToInt32(bmp, 18) != w || BitConverter.ToInt32(bmp, 22) != h)
             {
                 MessageBox.Show("画像サイズが違います。" + w + "*" + h + "pixelのBMPファイルを指定してください。");
                 return;
             }
             int row = w * bpp / 8;
-            int data = readInt(bmp, 10, 4);
+            int data = BitConverter.ToInt32(bmp, 10);
             int ofc = image[3 + offset] * 0x10000 + image[4 + offset] * 0x100 + image[5 + offset] - 0x2;
             for (int y = 0; y < h; y++)
             {
