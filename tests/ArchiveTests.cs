@@ -86,7 +86,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ExportBin_WritesAnArchiveThatOpensToTheSameEntries_AndLightStoresARepeatOnce()
+        public void ExportBin_WritesAnArchiveThatOpensToTheSameEntries_AndLightStoresARepeatOnce_AndAbsPairsRunOn()
         {
             byte[][] entries = { Entry70(0), Entry70(1), Entry70(0) };
             Form1 f = H.Open(H.Archive(entries));
@@ -104,6 +104,17 @@ namespace Tests
             Assert.Equal(new Utils().returnByteHairetsu(24 - 16, 4, true), b.Skip(16).Take(4));
             H.Open(b);
             Assert.Equal(entries, Form1.unkoko);
+
+            // Abs: the first three entries' pairs run on from 0x18 without gaps, here over the
+            // rest of the table, so entry 3's words point at its data.
+            byte[] e3 = Entry70(1);
+            H.Open(H.Archive(new byte[8], new byte[4], new byte[4], e3, H.Minimizer));
+            Box(f, "light").Checked = false;
+            Box(f, "ab").Checked = true;
+            H.Answer(f, () => H.Call(f, "saveFileDialog1_FileOk"));
+            int end = 40 + e3.Length;
+            Assert.Equal(new[] { 24, 32, 32, 36, 36, 40, 40, end, end, end + H.Minimizer.Length }.SelectMany(w => new Utils().returnByteHairetsu(w, 4, true)).Concat(e3).Concat(H.Minimizer),
+                File.ReadAllBytes(file));
         }
 
         [Fact]

@@ -252,9 +252,14 @@ namespace srwf_imageViewer
                             comboBox2.SelectedIndex = 0;
                             showImage(so, 0);
                         }
+                        else
+                        {
+                            index = -1;
+                        }
                     }
                     catch
                     {
+                        index = -1;
                     }
                     finally
                     {
@@ -656,6 +661,7 @@ namespace srwf_imageViewer
                             }
                             FF += "_" + iy.ToString("D2");
                             bo.Save(Path.Combine(folderBrowserDialog1.SelectedPath, openfile + FF + ".png"), ImageFormat.Png);
+                            bo.Dispose();
                         }
                     }
                 }
@@ -674,8 +680,7 @@ namespace srwf_imageViewer
         }
 
         /// <summary>
-        /// Any exception during export is swallowed, so a failing write stops the export without a
-        /// message.
+        /// Any exception during export stops it with a message.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
@@ -697,7 +702,7 @@ namespace srwf_imageViewer
                 }
             } catch
             {
-
+                MessageBox.Show("保存に失敗しました。");
             }
         }
 
@@ -891,8 +896,7 @@ namespace srwf_imageViewer
                     for (int i = 0; i < 3; i++)
                     {
                         savevalue.AddRange(util.returnByteHairetsu(offset, 4, SS.Checked));
-                        offset += unkoko[i].Length;
-                        savevalue.AddRange(util.returnByteHairetsu(offset, 4, SS.Checked));
+                        savevalue.AddRange(util.returnByteHairetsu(offset + unkoko[i].Length, 4, SS.Checked));
                         offset += unkoko[i].Length;
                     }
                     for (int i = startfils; i < unkoko.Count; i++)
@@ -1046,7 +1050,8 @@ namespace srwf_imageViewer
             pictureBox1.Image = bb;
             int i = comboBox3.SelectedIndex;
             // Previews sub-image 0 of the chosen import entry, using the same layout rules as
-            // showImage. It overwrites the shared header field.
+            // showImage. Its header is its own, so the open entry keeps its header.
+            byte[] header;
             byte[] image = lzss.decompressSSImage(testt[i], false, 2, out header);
             toolStripStatusLabel1.Text = image.Length.ToString() + "byte(s)";
             //画像データ部整形
