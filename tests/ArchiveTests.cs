@@ -42,7 +42,7 @@ namespace Tests
             Form1 f = H.Open(H.Archive(entries));
 
             Assert.Equal(3, H.Get<ComboBox>(f, "comboBox1").Items.Count);
-            Assert.Equal(entries, Form1.unkoko);
+            Assert.Equal(entries, Form1.entries);
             Assert.Equal(H.Argb(Colours[P(0, 17)]), H.Pixel(f, 1, 1));
             Assert.Equal("TEST.BIN", f.Text);
 
@@ -50,7 +50,7 @@ namespace Tests
             File.WriteAllText(file, "not an archive");
             H.Get<OpenFileDialog>(f, "openFileDialog1").FileName = file;
             Assert.Equal(1, H.Answer(f, () => H.Call(f, "openFileDialog1_FileOk"), DialogResult.OK));
-            Assert.Equal(entries, Form1.unkoko);
+            Assert.Equal(entries, Form1.entries);
             Assert.Equal("TEST.BIN", f.Text);
         }
 
@@ -95,7 +95,7 @@ namespace Tests
 
             Assert.Equal(1, H.Answer(f, () => H.Call(f, "saveFileDialog1_FileOk")));
             H.Open(File.ReadAllBytes(file));
-            Assert.Equal(entries, Form1.unkoko);
+            Assert.Equal(entries, Form1.entries);
 
             Box(f, "light").Checked = true;
             H.Answer(f, () => H.Call(f, "saveFileDialog1_FileOk"));
@@ -103,7 +103,7 @@ namespace Tests
             Assert.Equal(24 + entries[0].Length + entries[1].Length, b.Length);
             Assert.Equal(new Utils().returnByteHairetsu(24 - 16, 4, true), b.Skip(16).Take(4));
             H.Open(b);
-            Assert.Equal(entries, Form1.unkoko);
+            Assert.Equal(entries, Form1.entries);
 
             // Abs: the first three entries' pairs run on from 0x18 without gaps, here over the
             // rest of the table, so entry 3's words point at its data.
@@ -171,23 +171,23 @@ namespace Tests
             // Without "with offset" the entry keeps its length.
             import.SelectedIndex = 1;
             H.Call(f, "button10_Click");
-            Assert.Equal(same, Form1.unkoko[0]);
+            Assert.Equal(same, Form1.entries[0]);
 
             import.SelectedIndex = 0;
             H.Call(f, "button10_Click");
-            Assert.Equal(Padded(small, old.Length), Form1.unkoko[0]);
+            Assert.Equal(Padded(small, old.Length), Form1.entries[0]);
             Assert.StartsWith("圧縮時:" + old.Length + "byte(s)", H.Get<ToolStripStatusLabel>(f, "toolStripStatusLabel1").Text);
 
             import.SelectedIndex = 2;
             Assert.Equal(2, H.Answer(f, () => H.Call(f, "button10_Click")));
-            Assert.Equal(old.Length, Form1.unkoko[0].Length);
+            Assert.Equal(old.Length, Form1.entries[0].Length);
 
             Box(f, "withoff").Checked = true;
             Assert.Equal(1, H.Answer(f, () => H.Call(f, "button10_Click")));
-            Assert.Equal(large, Form1.unkoko[0]);
+            Assert.Equal(large, Form1.entries[0]);
             import.SelectedIndex = 0;
             H.Call(f, "button10_Click");
-            Assert.Equal(small, Form1.unkoko[0]);
+            Assert.Equal(small, Form1.entries[0]);
         }
 
         [Fact]

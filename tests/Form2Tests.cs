@@ -23,18 +23,18 @@ namespace Tests
             // The BMP's first row is the picture's last: set its first two pixels to 9 and 10.
             b[118] = 0x9A;
             File.WriteAllBytes(bmp, b);
-            byte[] before = Form1.unkoko[1];
+            byte[] before = Form1.entries[1];
 
-            Form2 form = new Form2(Form1.unkoko[1].ToArray(), 1);
+            Form2 form = new Form2(Form1.entries[1].ToArray(), 1);
             H.Get<ComboBox>(form, "comboBox1").SelectedIndex = 1;
             H.Get<OpenFileDialog>(form, "openFileDialog1").FileName = Path.Combine(folder, "TEST001_00.bmp");
             Assert.Equal(1, H.Answer(f, () => H.Call(form, "openFileDialog1_FileOk"), DialogResult.OK));
-            Assert.Same(before, Form1.unkoko[1]);
+            Assert.Same(before, Form1.entries[1]);
 
             H.Get<OpenFileDialog>(form, "openFileDialog1").FileName = bmp;
             H.Call(form, "openFileDialog1_FileOk");
 
-            byte[] now = new lzss().decompressSSImage(Form1.unkoko[1], false, 2, out byte[] header);
+            byte[] now = new lzss().decompressSSImage(Form1.entries[1], false, 2, out byte[] header);
             Assert.Equal(new byte[] { 0x70, 0 }, header);
             int pixels1 = image.Length - 16;
             image[pixels1 + 8] = 0x9A;

@@ -35,7 +35,7 @@ namespace Tests
 
             H.Call(f, "button11_Click");
 
-            Assert.Same(H.Minimizer, Form1.unkoko[0]);
+            Assert.Same(H.Minimizer, Form1.entries[0]);
             Assert.Equal("/0", H.Get<Label>(f, "label1").Text);
             Assert.Equal(H.Argb(0x3DEB), H.Pixel(f, 7, 7));
             Assert.Equal(0, H.Pixel(f, 8, 0));

@@ -22,10 +22,10 @@ namespace srwf_imageViewer
         private Utils util = new Utils();
         int index = -1;
         string openfile = "";
-        public static List<byte[]> unkoko = new List<byte[]>();
+        public static List<byte[]> entries = new List<byte[]>();
         private static byte[] minimizer = new byte[] { 0x70, 0x58, 0xE1, 0x00, 0x01, 0x00, 0xFF, 0x38, 0x38, 0xFA, 0x08, 0xBF, 0xFE, 0xFF, 0xFC, 0x10, 0x3D, 0xEB, 0x0C, 0x00, 0xFF, 0x6F, 0x7B, 0x5A, 0x94, 0x45, 0xEF, 0x35, 0x4A, 0xFF, 0x1C, 0xC6, 0x6A, 0x4B, 0x4D, 0x25, 0x24, 0x60, 0xFF, 0x39, 0xFA, 0x04, 0x54, 0x00, 0x49, 0x06, 0xD7, 0xFA, 0x05, 0x4D, 0x04, 0x87, 0x00, 0xFF, 0xF8, 0x1E, 0xFF, 0x00, 0x00, 0x00 };
 
-        List<byte[]> testt = new List<byte[]>();
+        List<byte[]> importEntries = new List<byte[]>();
 
         public Form1()
         {
@@ -196,10 +196,10 @@ namespace srwf_imageViewer
                 try
                 {
                     index = so;
-                    String toola = "圧縮時:" + unkoko[so].Length.ToString() + "byte(s)";
+                    String toola = "圧縮時:" + entries[so].Length.ToString() + "byte(s)";
                     // First attempt uses mode 2. If this or the drawing throws, the catch tries
                     // the other layouts.
-                    image = lzss.decompressSSImage(unkoko[so], false, 2, out header);
+                    image = lzss.decompressSSImage(entries[so], false, 2, out header);
                     toola += " 展開時:" + image.Length.ToString() + "byte(s)";
                     toolStripStatusLabel1.Text = toola;
                     // Grows the sub-image list so it has at least image[1] + 1 items. It never
@@ -220,9 +220,9 @@ namespace srwf_imageViewer
                     {
                         // Fallback for entries starting 0x62: decode with mode 4 and draw as 8x8
                         // tiles.
-                        if (unkoko[so][0] == 0x62)
+                        if (entries[so][0] == 0x62)
                         {
-                            image = lzss.decompressSSImage(unkoko[so], false, 4, out header);
+                            image = lzss.decompressSSImage(entries[so], false, 4, out header);
                             toolStripStatusLabel1.Text = image.Length.ToString() + "byte(s)";
                             if (image[1] > comboBox2.Items.Count)
                             {
@@ -234,13 +234,13 @@ namespace srwf_imageViewer
                             comboBox2.SelectedIndex = 0;
                             show4byteImage(header, image);
                         }
-                        else if (unkoko[so][1] == 0x5f)
+                        else if (entries[so][1] == 0x5f)
                         {
-                            image = new byte[unkoko[so].Length - 2];
+                            image = new byte[entries[so].Length - 2];
                             toolStripStatusLabel1.Text = image.Length.ToString() + "byte(s)";
                             for (int i = 0; i < image.Length; i++)
                             {
-                                image[i] = unkoko[so][i + 2];
+                                image[i] = entries[so][i + 2];
                             }
                             if (image[1] > comboBox2.Items.Count)
                             {
@@ -285,7 +285,7 @@ namespace srwf_imageViewer
                 return;
             }
             label1.Text = "/" + (image[1] - 1).ToString();
-            if (unkoko[so].Length > 0)
+            if (entries[so].Length > 0)
             {
                 Color[] cc = new Color[16];
                 //画像データ部整形
@@ -408,15 +408,15 @@ namespace srwf_imageViewer
         void save16bmp()
         {
 
-            for (int o = 0; o < unkoko.Count; o++)
+            for (int o = 0; o < entries.Count; o++)
             {
-                if (unkoko[o].Length > 0)
+                if (entries[o].Length > 0)
                 {
                     byte[] head = new byte[0];
                     byte[] image = new byte[0];
                     try
                     {
-                        image = lzss.decompressSSImage(unkoko[o], false, 2, out head);
+                        image = lzss.decompressSSImage(entries[o], false, 2, out head);
                     }
                     catch
                     {
@@ -534,15 +534,15 @@ namespace srwf_imageViewer
         void saveImage()
         {
 
-            for (int o = 0; o < unkoko.Count; o++)
+            for (int o = 0; o < entries.Count; o++)
             {
-                if (unkoko[o].Length > 0)
+                if (entries[o].Length > 0)
                 {
                     byte[] head = new byte[0];
                     byte[] image = new byte[0];
                     try
                     {
-                        image = lzss.decompressSSImage(unkoko[o], false, 2, out head);
+                        image = lzss.decompressSSImage(entries[o], false, 2, out head);
                     }
                     catch
                     {
@@ -685,7 +685,7 @@ namespace srwf_imageViewer
         private void button2_Click(object sender, EventArgs e)
         {
             try {
-                if (unkoko.Count > 0)
+                if (entries.Count > 0)
                 {
                     DialogResult result = folderBrowserDialog1.ShowDialog();
                     if (result == DialogResult.OK)
@@ -770,11 +770,11 @@ namespace srwf_imageViewer
             {
                 if (byte4.Checked)
                 {
-                    unkoko = util.splitSSorPSdecomp(b, out offs, SS.Checked, !ab.Checked);
+                    entries = util.splitSSorPSdecomp(b, out offs, SS.Checked, !ab.Checked);
                 }
                 else
                 {
-                    unkoko = util.splitSSorPS8bytes(b, out offs, SS.Checked, !ab.Checked);
+                    entries = util.splitSSorPS8bytes(b, out offs, SS.Checked, !ab.Checked);
                 }
             }
             catch
@@ -784,7 +784,7 @@ namespace srwf_imageViewer
             }
             List<int> a = new List<int>();
             a.AddRange(offs);
-            for (int count = 0; count < unkoko.Count; count++)
+            for (int count = 0; count < entries.Count; count++)
             {
                 comboBox1.Items.Add(count);
             }
@@ -810,8 +810,8 @@ namespace srwf_imageViewer
         private void button7_Click(object sender, EventArgs e)
         {
             // Form2 gets a copy of the entry bytes. index is reset afterwards, so any change Form2
-            // stores in unkoko is decoded and shown again.
-            form = new Form2(unkoko[comboBox1.SelectedIndex].ToArray(), comboBox1.SelectedIndex);
+            // stores in entries is decoded and shown again.
+            form = new Form2(entries[comboBox1.SelectedIndex].ToArray(), comboBox1.SelectedIndex);
             form.ShowDialog(this);
             form.Dispose();
             index = -1;
@@ -879,12 +879,12 @@ namespace srwf_imageViewer
                 {
                     // The table size sets where the first entry starts. For example 3 entries in
                     // 8-byte mode start at 24.
-                    offset = unkoko.Count * 0x8;
+                    offset = entries.Count * 0x8;
                     startfils = 3;
                 }
                 else
                 {
-                    offset = unkoko.Count * 0x4;
+                    offset = entries.Count * 0x4;
                     startfils = 6;
                 }
                 int kazu = 0;
@@ -896,36 +896,36 @@ namespace srwf_imageViewer
                     for (int i = 0; i < 3; i++)
                     {
                         savevalue.AddRange(util.returnByteHairetsu(offset, 4, SS.Checked));
-                        savevalue.AddRange(util.returnByteHairetsu(offset + unkoko[i].Length, 4, SS.Checked));
-                        offset += unkoko[i].Length;
+                        savevalue.AddRange(util.returnByteHairetsu(offset + entries[i].Length, 4, SS.Checked));
+                        offset += entries[i].Length;
                     }
-                    for (int i = startfils; i < unkoko.Count; i++)
+                    for (int i = startfils; i < entries.Count; i++)
                     {
                         if (!byte4.Checked)
                         {
                             savevalue.AddRange(util.returnByteHairetsu(offset, 4, SS.Checked));
-                            savevalue.AddRange(util.returnByteHairetsu(offset + unkoko[i].Length, 4, SS.Checked));
+                            savevalue.AddRange(util.returnByteHairetsu(offset + entries[i].Length, 4, SS.Checked));
                         }
                         else
                         {
                             savevalue.AddRange(util.returnByteHairetsu(offset, 4, SS.Checked));
                         }
-                        offset += unkoko[i].Length;
+                        offset += entries[i].Length;
                     }
-                    for (int i = 3; i < unkoko.Count; i++)
+                    for (int i = 3; i < entries.Count; i++)
                     {
-                        savevalue.AddRange(unkoko[i]);
+                        savevalue.AddRange(entries[i]);
                     }
 
                 }
                 else if (light.Checked)
                 {
                     bool nan = false;
-                    for (int i = 0; i < unkoko.Count; i++)
+                    for (int i = 0; i < entries.Count; i++)
                     {
                         for (int o = 0; o < exec.Count; o++)
                         {
-                            if (ContainsSequence(exec[o], unkoko[i].ToArray()))
+                            if (ContainsSequence(exec[o], entries[i].ToArray()))
                             {
                                 if (!byte4.Checked)
                                 {
@@ -958,7 +958,7 @@ namespace srwf_imageViewer
                         {
                             savevalue.AddRange(util.returnByteHairetsu(offset + kazu * -4, 4, SS.Checked));
                             kazu++;
-                            savevalue.AddRange(util.returnByteHairetsu(offset + unkoko[i].Length + kazu * -4, 4, SS.Checked));
+                            savevalue.AddRange(util.returnByteHairetsu(offset + entries[i].Length + kazu * -4, 4, SS.Checked));
                             kazu++;
                         }
                         else
@@ -967,8 +967,8 @@ namespace srwf_imageViewer
                             kazu++;
                         }
                         off.Add(offset);
-                        offset += unkoko[i].Length;
-                        exec.Add(unkoko[i]);
+                        offset += entries[i].Length;
+                        exec.Add(entries[i]);
                     }
                     foreach (byte[] by in exec)
                     {
@@ -977,7 +977,7 @@ namespace srwf_imageViewer
                 }
                 else
                 {
-                    foreach (byte[] count in unkoko)
+                    foreach (byte[] count in entries)
                     {
                         if (!byte4.Checked)
                         {
@@ -993,7 +993,7 @@ namespace srwf_imageViewer
                         }
                         offset += count.Length;
                     }
-                    foreach (byte[] count in unkoko)
+                    foreach (byte[] count in entries)
                     {
                         savevalue.AddRange(count);
                     }
@@ -1023,11 +1023,11 @@ namespace srwf_imageViewer
             {
                 if (byte4.Checked)
                 {
-                    testt = util.splitSSorPSdecomp(b, out offs, SS.Checked, !ab.Checked);
+                    importEntries = util.splitSSorPSdecomp(b, out offs, SS.Checked, !ab.Checked);
                 }
                 else
                 {
-                    testt = util.splitSSorPS8bytes(b, out offs, SS.Checked, !ab.Checked);
+                    importEntries = util.splitSSorPS8bytes(b, out offs, SS.Checked, !ab.Checked);
                 }
             }
             catch
@@ -1037,7 +1037,7 @@ namespace srwf_imageViewer
             }
             List<int> a = new List<int>();
             a.AddRange(offs);
-            for (int count = 0; count < testt.Count; count++)
+            for (int count = 0; count < importEntries.Count; count++)
             {
                 comboBox3.Items.Add(count);
             }
@@ -1052,7 +1052,7 @@ namespace srwf_imageViewer
             // Previews sub-image 0 of the chosen import entry, using the same layout rules as
             // showImage. Its header is its own, so the open entry keeps its header.
             byte[] header;
-            byte[] image = lzss.decompressSSImage(testt[i], false, 2, out header);
+            byte[] image = lzss.decompressSSImage(importEntries[i], false, 2, out header);
             toolStripStatusLabel1.Text = image.Length.ToString() + "byte(s)";
             //画像データ部整形
             int images = 0;
@@ -1155,9 +1155,9 @@ namespace srwf_imageViewer
         private void button10_Click(object sender, EventArgs e)
         {
             int ko = comboBox1.SelectedIndex;
-            int length = unkoko[ko].Length;
+            int length = entries[ko].Length;
             int small = comboBox3.SelectedIndex;
-            int length2 = testt[small].Length;
+            int length2 = importEntries[small].Length;
             // changemain below then decodes and shows what is now in place.
             index = -1;
             if (length < length2)
@@ -1173,7 +1173,7 @@ namespace srwf_imageViewer
                         MessageBox.Show("with offsetを有効にし、差し替え後はTSRViewerにてオフセットを変更する必要があります。");
                         return;
                     }
-                    unkoko[comboBox1.SelectedIndex] = testt[comboBox3.SelectedIndex];
+                    entries[comboBox1.SelectedIndex] = importEntries[comboBox3.SelectedIndex];
                     changemain(comboBox1.SelectedIndex, comboBox2.SelectedIndex);
                 }
                 else if (dr == DialogResult.No)
@@ -1188,13 +1188,13 @@ namespace srwf_imageViewer
                     // Without "with offset", a smaller entry is padded with zeros to the old
                     // length.
                     List<byte> lis = new List<byte>();
-                    lis.AddRange(testt[comboBox3.SelectedIndex]);
+                    lis.AddRange(importEntries[comboBox3.SelectedIndex]);
                     lis.AddRange(new byte[length - length2]);
-                    unkoko[comboBox1.SelectedIndex] = lis.ToArray();
+                    entries[comboBox1.SelectedIndex] = lis.ToArray();
                     changemain(comboBox1.SelectedIndex, comboBox2.SelectedIndex);
                     return;
                 }
-                unkoko[comboBox1.SelectedIndex] = testt[comboBox3.SelectedIndex];
+                entries[comboBox1.SelectedIndex] = importEntries[comboBox3.SelectedIndex];
                 changemain(comboBox1.SelectedIndex, comboBox2.SelectedIndex);
             }
         }
@@ -1203,7 +1203,7 @@ namespace srwf_imageViewer
         {
             // Puts the shared built-in byte array in place of the entry. index is reset so the new
             // data is decoded and shown.
-            unkoko[comboBox1.SelectedIndex] = minimizer;
+            entries[comboBox1.SelectedIndex] = minimizer;
             index = -1;
             changemain(comboBox1.SelectedIndex, 0);
         }

@@ -8,7 +8,7 @@ namespace srwf_imageViewer
 {
     /// <summary>
     /// Imports a BMP, as Convert writes it, into one sub-image of an entry and stores the entry,
-    /// encoded again, in Form1.unkoko.
+    /// encoded again, in Form1.entries.
     /// </summary>
     public partial class Form2 : Form
     {
@@ -74,7 +74,7 @@ namespace srwf_imageViewer
                     }
                 }
             }
-            Form1.unkoko[index] = lzss.compressSSImage(image, header);
+            Form1.entries[index] = lzss.compressSSImage(image, header);
             DialogResult = DialogResult.OK;
             Close();
         }
