@@ -824,10 +824,9 @@ namespace srwf_imageViewer
         }
 
         /// <summary>
-        /// Despite the name, this is a whole-array equality test: different lengths are never
-        /// equal.
+        /// A whole-array equality test: different lengths are never equal.
         /// </summary>
-        public static bool ContainsSequence(byte[] moto, byte[] ato)
+        public static bool SameSequence(byte[] moto, byte[] ato)
         {
             if (moto.Length != ato.Length)
             {
@@ -925,7 +924,7 @@ namespace srwf_imageViewer
                     {
                         for (int o = 0; o < exec.Count; o++)
                         {
-                            if (ContainsSequence(exec[o], entries[i].ToArray()))
+                            if (SameSequence(exec[o], entries[i].ToArray()))
                             {
                                 if (!byte4.Checked)
                                 {
