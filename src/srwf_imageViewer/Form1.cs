@@ -782,8 +782,6 @@ namespace srwf_imageViewer
                 MessageBox.Show("機種違いか、画像ファイルでないか、対応していません。");
                 return;
             }
-            List<int> a = new List<int>();
-            a.AddRange(offs);
             for (int count = 0; count < entries.Count; count++)
             {
                 comboBox1.Items.Add(count);
@@ -924,7 +922,7 @@ namespace srwf_imageViewer
                     {
                         for (int o = 0; o < exec.Count; o++)
                         {
-                            if (SameSequence(exec[o], entries[i].ToArray()))
+                            if (SameSequence(exec[o], entries[i]))
                             {
                                 if (!byte4.Checked)
                                 {
@@ -1034,8 +1032,6 @@ namespace srwf_imageViewer
                 MessageBox.Show("機種違いか、画像ファイルでないか、対応していません。");
                 return;
             }
-            List<int> a = new List<int>();
-            a.AddRange(offs);
             for (int count = 0; count < importEntries.Count; count++)
             {
                 comboBox3.Items.Add(count);
