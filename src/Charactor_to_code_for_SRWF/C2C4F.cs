@@ -91,7 +91,7 @@ namespace Charactor_to_code_for_SRWF
 
             string[] result = new string[2];
             result[0] = sb.ToString();
-            result[1] = misschar.ToString();
+            result[1] = misschar;
             return result;
         }
 
@@ -141,8 +141,7 @@ namespace Charactor_to_code_for_SRWF
                             {
                                 if (String.Compare(letter.ToString(), CharList[0][j], CultureInfo.CurrentCulture, CompareOptions.IgnoreWidth) == 0)
                                 {
-                                    // This yields j itself, 0x16 to 0x39.
-                                    bb.Add(byte.Parse(j.ToString()));
+                                    bb.Add((byte)j);
                                     cuf = true;
                                     break;
                                 }
