@@ -46,8 +46,8 @@ namespace srwf_imageViewer
         /// </summary>
         Color return16Color(byte[] image, int a)
         {
-            int bbb = (image[a] << 8) + image[a + 1];
-            Color c = Color.FromArgb(255, (bbb % 32) << 3, ((bbb >> 5) % 32) << 3, ((bbb >> 10) % 32) << 3);
+            int value = (image[a] << 8) + image[a + 1];
+            Color c = Color.FromArgb(255, (value % 32) << 3, ((value >> 5) % 32) << 3, ((value >> 10) % 32) << 3);
             return c;
         }
 
@@ -92,7 +92,7 @@ namespace srwf_imageViewer
             richTextBox1.Text = sb.ToString();
 
             Color[] cc = new Color[16];
-            int se = 0;
+            int x = 0;
             int y = 0;
             // This loop runs exactly once.
             for (int sb2 = 0; sb2 < 1; sb2++)
@@ -145,7 +145,7 @@ namespace srwf_imageViewer
                         try
                         {
 
-                            for (int xx = se; xx < wi + se; xx++)
+                            for (int xx = x; xx < wi + x; xx++)
                             {
                                 if (header[0] == 0x62)
                                 {
@@ -170,12 +170,12 @@ namespace srwf_imageViewer
                             break;
                         }
                     }
-                    se += wi;
+                    x += wi;
                     kaunt++;
                     if (kaunt > int.Parse(textBox1.Text))
                     {
                         y += 8;
-                        se = 0;
+                        x = 0;
                         kaunt = 0;
                     }
                 }
@@ -196,12 +196,12 @@ namespace srwf_imageViewer
                 try
                 {
                     index = so;
-                    String toola = "圧縮時:" + entries[so].Length.ToString() + "byte(s)";
+                    String status = "圧縮時:" + entries[so].Length.ToString() + "byte(s)";
                     // First attempt uses mode 2. If this or the drawing throws, the catch tries
                     // the other layouts.
                     image = lzss.decompressSSImage(entries[so], false, 2, out header);
-                    toola += " 展開時:" + image.Length.ToString() + "byte(s)";
-                    toolStripStatusLabel1.Text = toola;
+                    status += " 展開時:" + image.Length.ToString() + "byte(s)";
+                    toolStripStatusLabel1.Text = status;
                     // Grows the sub-image list so it has at least image[1] + 1 items. It never
                     // shrinks, so stale indices can remain from a larger entry.
                     if (image[1] > comboBox2.Items.Count)
@@ -479,10 +479,10 @@ namespace srwf_imageViewer
 
 
                             //除外機能
-                            bool sss;
+                            bool oneColor;
                             if (checkBox2.Checked)
                             {
-                                sss = true;
+                                oneColor = true;
                                 // When checkBox2 is on, an image is skipped if all its bytes are
                                 // equal. That is w*h/2 bytes, the 4-bit size, even for 256-colour
                                 // data. The check stops at the end of the buffer, so a run
@@ -495,11 +495,11 @@ namespace srwf_imageViewer
                                     }
                                     if (image[i] != image[i + 1])
                                     {
-                                        sss = false;
+                                        oneColor = false;
                                         break;
                                     }
                                 }
-                                if (sss)
+                                if (oneColor)
                                 {
                                     continue;
                                 }
@@ -602,10 +602,10 @@ namespace srwf_imageViewer
                             int ofc = image[3 + offset] * 0x10000 + image[4 + offset] * 0x100 + image[5 + offset] - 0x2;
 
                             //除外整形機能
-                            bool sss;
+                            bool oneColor;
                             if (checkBox2.Checked)
                             {
-                                sss = true;
+                                oneColor = true;
                                 for (int i = ofc; i <= ofc + w * h / 2 - 1; i++)
                                 {
                                     if (image.Length <= i + 1)
@@ -614,11 +614,11 @@ namespace srwf_imageViewer
                                     }
                                     if (image[i] != image[i + 1])
                                     {
-                                        sss = false;
+                                        oneColor = false;
                                         break;
                                     }
                                 }
-                                if (sss)
+                                if (oneColor)
                                 {
                                     continue;
                                 }
@@ -628,7 +628,7 @@ namespace srwf_imageViewer
                             // Unlike the preview, the bitmap here is exactly the rounded width by
                             // the height, so the pixel loops stay inside it.
                             Bitmap bo = new Bitmap(w, h);
-                            String FF = o.ToString("D3");
+                            String name = o.ToString("D3");
                             for (int nowH = 0; nowH < h; nowH++)
                             {
                                 if (head[0] % 16 != 0)
@@ -659,8 +659,8 @@ namespace srwf_imageViewer
                                     f = !f;
                                 }
                             }
-                            FF += "_" + iy.ToString("D2");
-                            bo.Save(Path.Combine(folderBrowserDialog1.SelectedPath, openfile + FF + ".png"), ImageFormat.Png);
+                            name += "_" + iy.ToString("D2");
+                            bo.Save(Path.Combine(folderBrowserDialog1.SelectedPath, openfile + name + ".png"), ImageFormat.Png);
                             bo.Dispose();
                         }
                     }
@@ -854,21 +854,21 @@ namespace srwf_imageViewer
         /// </summary>
         private void saveFileDialog1_FileOk(object sender, CancelEventArgs e)
         {
-            String koko;
+            String format;
             if (SS.Checked)
             {
-                koko = "SS";
+                format = "SS";
             }
             else
             {
-                koko = "PS";
+                format = "PS";
             }
-            DialogResult dr = MessageBox.Show(saveFileDialog1.FileName + "に" + koko + "フォーマットで保存します。\nよろしいですか？", "確認",
+            DialogResult dr = MessageBox.Show(saveFileDialog1.FileName + "に" + format + "フォーマットで保存します。\nよろしいですか？", "確認",
                  MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
             if (dr == DialogResult.Yes)
             {
                 List<byte> savevalue = new List<byte>();
-                List<byte[]> exec = new List<byte[]>();
+                List<byte[]> stored = new List<byte[]>();
                 List<int> off = new List<int>();
                 int offset;
                 int startfils;
@@ -917,12 +917,12 @@ namespace srwf_imageViewer
                 }
                 else if (light.Checked)
                 {
-                    bool nan = false;
+                    bool duplicate = false;
                     for (int i = 0; i < entries.Count; i++)
                     {
-                        for (int o = 0; o < exec.Count; o++)
+                        for (int o = 0; o < stored.Count; o++)
                         {
-                            if (SameSequence(exec[o], entries[i]))
+                            if (SameSequence(stored[o], entries[i]))
                             {
                                 if (!byte4.Checked)
                                 {
@@ -932,7 +932,7 @@ namespace srwf_imageViewer
                                     // at 8; with a target of 124 it stores 116.
                                     savevalue.AddRange(util.returnByteHairetsu(off[o] + kazu * -4, 4, SS.Checked));
                                     kazu++;
-                                    savevalue.AddRange(util.returnByteHairetsu(off[o] + exec[o].Length + kazu * -4, 4, SS.Checked));
+                                    savevalue.AddRange(util.returnByteHairetsu(off[o] + stored[o].Length + kazu * -4, 4, SS.Checked));
                                     kazu++;
                                 }
                                 else
@@ -940,17 +940,17 @@ namespace srwf_imageViewer
                                     savevalue.AddRange(util.returnByteHairetsu(off[o] + kazu * -4, 4, SS.Checked));
                                     kazu++;
                                 }
-                                nan = true;
+                                duplicate = true;
                                 break;
                             }
                         }
-                        if (nan)
+                        if (duplicate)
                         {
-                            nan = false;
+                            duplicate = false;
                             continue;
                         }
                         // Only the first copy of an entry reaches here. Its offset is kept in off,
-                        // matched by position with exec.
+                        // matched by position with stored.
                         if (!byte4.Checked)
                         {
                             savevalue.AddRange(util.returnByteHairetsu(offset + kazu * -4, 4, SS.Checked));
@@ -965,9 +965,9 @@ namespace srwf_imageViewer
                         }
                         off.Add(offset);
                         offset += entries[i].Length;
-                        exec.Add(entries[i]);
+                        stored.Add(entries[i]);
                     }
-                    foreach (byte[] by in exec)
+                    foreach (byte[] by in stored)
                     {
                         savevalue.AddRange(by);
                     }
@@ -1149,10 +1149,10 @@ namespace srwf_imageViewer
         /// </summary>
         private void button10_Click(object sender, EventArgs e)
         {
-            int ko = comboBox1.SelectedIndex;
-            int length = entries[ko].Length;
-            int small = comboBox3.SelectedIndex;
-            int length2 = importEntries[small].Length;
+            int target = comboBox1.SelectedIndex;
+            int length = entries[target].Length;
+            int source = comboBox3.SelectedIndex;
+            int length2 = importEntries[source].Length;
             // changemain below then decodes and shows what is now in place.
             index = -1;
             if (length < length2)
