@@ -61,7 +61,7 @@ namespace Charactor_to_code_for_SRWF
                         if (i == CharList.Length - 1)
                         {
                             //一角アルファベット
-                            bool cuf = false;
+                            bool found = false;
                             // Indices 22 to 57 of table 0 are Ａ to Ｚ and ０ to ９. IgnoreWidth lets
                             // half-width 'A' match as 16 and '5' as 35. Case is not ignored, so
                             // lowercase letters are not caught here. Half-width B and P never get
@@ -71,11 +71,11 @@ namespace Charactor_to_code_for_SRWF
                                 if (String.Compare(letter.ToString(), CharList[0][j], CultureInfo.CurrentCulture, CompareOptions.IgnoreWidth) == 0)
                                 {
                                     sb.Append(j.ToString("X2") + " ");
-                                    cuf = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (cuf)
+                            if (found)
                                 break;
 
                             // Recorded once per occurrence, so repeated characters appear
@@ -136,17 +136,17 @@ namespace Charactor_to_code_for_SRWF
                         if (i == CharList.Length - 1)
                         {
                             //一角アルファベット
-                            bool cuf = false;
+                            bool found = false;
                             for (int j = 22; j < 58; j++)
                             {
                                 if (String.Compare(letter.ToString(), CharList[0][j], CultureInfo.CurrentCulture, CompareOptions.IgnoreWidth) == 0)
                                 {
                                     bb.Add((byte)j);
-                                    cuf = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (cuf)
+                            if (found)
                                 break;
 
                             sb.Append(letter.ToString());
