@@ -197,8 +197,8 @@ namespace srwf_imageViewer
                 {
                     index = so;
                     String status = "圧縮時:" + entries[so].Length.ToString() + "byte(s)";
-                    // First attempt uses mode 2. If this or the drawing throws, the catch tries
-                    // the other layouts.
+                    // First attempt reads a 2-byte header. If this or the drawing throws, the
+                    // catch tries the other layouts.
                     image = lzss.decompressSSImage(entries[so], false, 2, out header);
                     status += " 展開時:" + image.Length.ToString() + "byte(s)";
                     toolStripStatusLabel1.Text = status;
@@ -218,8 +218,8 @@ namespace srwf_imageViewer
                 {
                     try
                     {
-                        // Fallback for entries starting 0x62: decode with mode 4 and draw as 8x8
-                        // tiles.
+                        // Fallback for entries starting 0x62: decode after a 4-byte header and
+                        // draw as 8x8 tiles.
                         if (entries[so][0] == 0x62)
                         {
                             image = lzss.decompressSSImage(entries[so], false, 4, out header);
